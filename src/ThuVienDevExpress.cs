@@ -435,10 +435,7 @@ namespace RenviRex
                                 {
                                     node1.Selected = true;
                                     tree.SetFocusedNode(node1);
-                                    // This break leaves only the inner loop, so the outer loop
-                                    // keeps going and a later match can take the focus; several
-                                    // nodes can also end up selected.
-                                    break;
+                                    return;
                                 }
                             }
                         }
