@@ -314,8 +314,10 @@ namespace RenviRex
                 {
                     rows[i] = grv.GetDataRow(grv.GetSelectedRows()[i]);
                     // Every value is stored as a string, so a DBNull field comes out as an empty
-                    // string and numeric IDs lose their type.
-                    arr.Add(rows[i][fieldName].ToString());
+                    // string and numeric IDs lose their type. Group rows have no DataRow and are
+                    // skipped.
+                    if (rows[i] != null)
+                        arr.Add(rows[i][fieldName].ToString());
                 }
                 return arr;
             }
