@@ -93,8 +93,7 @@ namespace RenviRex
                 col[i].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                 col[i].DisplayFormat.FormatString = "#,0";
                 // A new Font is made for every column instead of one shared instance.
-                Font Arial = new Font("Arial", 11.0f);
-                col[i].AppearanceCell.Font = Arial;
+                col[i].AppearanceCell.Font = new Font("Arial", 11.0f);
             }
         }
         public static void SetDisplayNumber(params GridColumn[] col)
