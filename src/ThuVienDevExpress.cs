@@ -213,16 +213,16 @@ namespace RenviRex
         public static void SetFormatForGridView(GridView grv)
         {
             grv.Appearance.HeaderPanel.Font = new System.Drawing.Font("Tahoma", 7.0F, System.Drawing.FontStyle.Bold);
-            grv.Appearance.HeaderPanel.Options.UseFont = (true);
+            grv.Appearance.HeaderPanel.Options.UseFont = true;
             grv.Appearance.Row.Font = new System.Drawing.Font("Tahoma", 10.0F);
-            grv.Appearance.Row.ForeColor = (System.Drawing.Color.FromArgb(0x00, 0x00, 0x40));
+            grv.Appearance.Row.ForeColor = System.Drawing.Color.FromArgb(0x00, 0x00, 0x40);
             grv.Appearance.Row.Options.UseFont = true;
             grv.Appearance.Row.Options.UseForeColor = true;
             grv.Appearance.GroupRow.Font = new System.Drawing.Font("Tahoma", 11.0F, System.Drawing.FontStyle.Bold);
         }
         public static void SetFormatFooterPanelGrid(GridView grv)
         {
-            grv.Appearance.FooterPanel.ForeColor = (System.Drawing.Color.Red);
+            grv.Appearance.FooterPanel.ForeColor = System.Drawing.Color.Red;
             grv.Appearance.FooterPanel.Options.UseForeColor = true;
         }
         /// <summary>
@@ -234,9 +234,9 @@ namespace RenviRex
         public static void SetFormatForGridView(GridView grv, float fs_Hearder, float fs_Row)
         {
             grv.Appearance.HeaderPanel.Font = new System.Drawing.Font("Tahoma", fs_Hearder, System.Drawing.FontStyle.Bold);
-            grv.Appearance.HeaderPanel.Options.UseFont = (true);
+            grv.Appearance.HeaderPanel.Options.UseFont = true;
             grv.Appearance.Row.Font = new System.Drawing.Font("Tahoma", fs_Row);
-            grv.Appearance.Row.ForeColor = (System.Drawing.Color.FromArgb(0x00, 0x00, 0x40));
+            grv.Appearance.Row.ForeColor = System.Drawing.Color.FromArgb(0x00, 0x00, 0x40);
             grv.Appearance.Row.Options.UseFont = true;
             grv.Appearance.Row.Options.UseForeColor = true;
             grv.Appearance.GroupRow.Font = new System.Drawing.Font("Tahoma", 11.0F, System.Drawing.FontStyle.Bold);
