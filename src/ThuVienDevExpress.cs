@@ -228,7 +228,7 @@ namespace RenviRex
         /// <summary>
         /// Set Font to Girdview
         /// </summary>
-        /// <param name="gbrv">GridView cần Set</param>
+        /// <param name="grv">GridView cần Set</param>
         /// <param name="fs_Hearder">chỉnh font cho phần header</param>
         /// <param name="fs_Row">chỉnh font cho phần chỉ dòng</param>
         public static void SetFormatForGridView(GridView grv, float fs_Hearder, float fs_Row)
